@@ -92,9 +92,10 @@ public class ServerControlTests
     public void EnumeratesHeaderThenRowPanels()
     {
         var control = WithRows(2);
+        var children = Children(control);
         var rows = control.DatabaseCollection().Select(r => (Control)r.pnlDatabase);
-        Assert.Equal(new[] { Children(control)[0] }.Concat(rows), Children(control));
-        Assert.Equal("ServerControls", Children(control)[0].Tag);
+        Assert.Equal(new[] { children[0] }.Concat(rows), children);
+        Assert.Equal("ServerControls", children[0].Tag);
     }
 
     [Fact]
