@@ -105,6 +105,7 @@ namespace ServersControl
             n = 0;
             offset = 35;
             flag = true;
+            expanded = true;
 
             lblServer = new Label();
             pnlServerHeader = new Panel();
@@ -122,10 +123,14 @@ namespace ServersControl
             // Does nothing until a database has been created. The list from DatabaseCollection is
             // kept; ClearDatabaseCollection empties it.
             if (database==null) return;
+            Control[] removed = new Control[pnlServer.Controls.Count];
+            pnlServer.Controls.CopyTo(removed, 0);
             pnlServer.Controls.Clear();
+            foreach (Control c in removed) c.Dispose();
+            btnServerPanelExpander.Image.Dispose();
             
             // Clearing pnlServer also removed the header, so it is rebuilt here, and the row
-            // count, offset and scroll flag start over.
+            // count, offset, scroll flag and expanded state start over.
             ControlInitializer();
             pnlServer.Invalidate();
           
@@ -157,7 +162,8 @@ namespace ServersControl
              
             }
            
-            database.pnlDatabase.Location = new Point(35,offset );
+            // Locations are in scrolled client coordinates, so the scroll position is added.
+            database.pnlDatabase.Location = new Point(35,offset + pnlServer.AutoScrollPosition.Y);
             // Leaves the 35 px left inset plus 30 px on the right.
             database.pnlDatabase.Width = this.Width-65;
 
@@ -297,6 +303,8 @@ namespace ServersControl
 
 
             btnServerPanelExpander.Text = "";
+            // The streams are read again on every ClearControl, so each starts from the top.
+            _ExpandControliConStream.Position = 0;
             btnServerPanelExpander.Image = new Bitmap(_ExpandControliConStream);
             btnServerPanelExpander.BackgroundImageLayout = ImageLayout.Center;
             btnServerPanelExpander.BackColor = Color.Transparent;
@@ -311,6 +319,7 @@ namespace ServersControl
             lblServer.Left = btnServerPanelExpander.Width;
             lblServer.Font = lblsrvFont;
             lblServer.ForeColor = Color.White;
+            _ServeriConStream.Position = 0;
             lblServer.Image = new Bitmap(_ServeriConStream);
             lblServer.ImageAlign = ContentAlignment.MiddleLeft;
             lblServer.TextAlign = ContentAlignment.MiddleRight;

@@ -55,6 +55,11 @@ public class ServerControlTests
         Assert.False(pnlServer.AutoScroll);
         control.CreateDatabase(); // y 183
         Assert.True(pnlServer.AutoScroll);
+
+        new Form { Controls = { control } }.Show();
+        pnlServer.AutoScrollPosition = new Point(0, 20);
+        control.CreateDatabase(); // a row added after scrolling still lands 37 px lower
+        Assert.Equal(37, rows[5].pnlDatabase.Top - rows[4].pnlDatabase.Top);
     }
 
     [Fact]
