@@ -17,7 +17,7 @@ namespace ServersControl
         /// <summary>
         /// Number to count incremental drawing of the control
         /// </summary>
-        int n=0;
+        int rowsDrawn=0;
 
         int hashCode=0;
 
@@ -102,7 +102,7 @@ namespace ServersControl
 
         private void ControlInitializer()
         {
-            n = 0;
+            rowsDrawn = 0;
             offset = 35;
             flag = true;
             expanded = true;
@@ -152,13 +152,13 @@ namespace ServersControl
         {
             if(database==null)return;
 
-            if (n != 0)
+            if (rowsDrawn != 0)
             {
                 // Rows are spaced from the header using the current panel's height, so all
                 // database panels are assumed to be the same height. For example, with a height of
-                // 30 and a spacing of 7, the second database (n=1) goes at 35 + 37 = 72 and the
-                // third at 109.
-                offset = headerTop + (spacing + database.pnlDatabase.Height) * n;
+                // 30 and a spacing of 7, the second database (rowsDrawn=1) goes at 35 + 37 = 72 and
+                // the third at 109.
+                offset = headerTop + (spacing + database.pnlDatabase.Height) * rowsDrawn;
              
             }
            
@@ -175,7 +175,7 @@ namespace ServersControl
             }
 
             
-            n++;
+            rowsDrawn++;
 
             this.Invalidate();  
         }
