@@ -23,9 +23,9 @@ namespace ServersControl
 
         Assembly _assembly;
 
-        Stream _ServeriConStream;
+        Stream _ServerIconStream;
 
-        Stream _ExpandControliConStream;
+        Stream _ExpandControlIconStream;
 
         int offset = 35;
 
@@ -93,9 +93,9 @@ namespace ServersControl
             ResizeRedraw = true;
 
             _assembly = Assembly.GetExecutingAssembly();
-            _ServeriConStream = _assembly.GetManifestResourceStream("ServersControl.Resources.SERVER.png");
+            _ServerIconStream = _assembly.GetManifestResourceStream("ServersControl.Resources.SERVER.png");
 
-            _ExpandControliConStream = _assembly.GetManifestResourceStream("ServersControl.Resources.EXPAND_CONTROL.png");
+            _ExpandControlIconStream = _assembly.GetManifestResourceStream("ServersControl.Resources.EXPAND_CONTROL.png");
            
             ControlInitializer();
         }
@@ -304,8 +304,8 @@ namespace ServersControl
 
             btnServerPanelExpander.Text = "";
             // The streams are read again on every ClearControl, so each starts from the top.
-            _ExpandControliConStream.Position = 0;
-            btnServerPanelExpander.Image = new Bitmap(_ExpandControliConStream);
+            _ExpandControlIconStream.Position = 0;
+            btnServerPanelExpander.Image = new Bitmap(_ExpandControlIconStream);
             btnServerPanelExpander.BackgroundImageLayout = ImageLayout.Center;
             btnServerPanelExpander.BackColor = Color.Transparent;
             btnServerPanelExpander.FlatStyle = FlatStyle.Flat;
@@ -319,8 +319,8 @@ namespace ServersControl
             lblServer.Left = btnServerPanelExpander.Width;
             lblServer.Font = lblsrvFont;
             lblServer.ForeColor = Color.White;
-            _ServeriConStream.Position = 0;
-            lblServer.Image = new Bitmap(_ServeriConStream);
+            _ServerIconStream.Position = 0;
+            lblServer.Image = new Bitmap(_ServerIconStream);
             lblServer.ImageAlign = ContentAlignment.MiddleLeft;
             lblServer.TextAlign = ContentAlignment.MiddleRight;
 
