@@ -171,7 +171,7 @@ namespace ServersControl
             // bottom. The flag stays false until ControlInitializer resets it.
             if (database.pnlDatabase.Location.Y > this.Height-25 && flag == true)
             {
-                ServerControl_Scroll();
+                EnableScrolling();
             }
 
             
@@ -241,7 +241,7 @@ namespace ServersControl
             databaseCollection.Clear();
         }
 
-        private void ServerControl_Scroll()
+        private void EnableScrolling()
         {
              pnlServer.AutoScroll = true;
              flag = false;
