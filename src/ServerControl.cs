@@ -103,7 +103,7 @@ namespace ServersControl
         private void ControlInitializer()
         {
             rowsDrawn = 0;
-            offset = 35;
+            offset = headerTop;
             flag = true;
             expanded = true;
 
